@@ -725,7 +725,7 @@ public class control : MonoBehaviour
         goldNum += 5;
         goldText.text = string.Empty + goldNum;
         GameObject goldOBJ = GameObject.Instantiate(golds, transform.position, Quaternion.identity);
-
+        pingjia("pjverygood");
     }
     void pjGood()
     {
@@ -737,7 +737,15 @@ public class control : MonoBehaviour
         goldNum+=1;
         goldText.text = string.Empty + goldNum;
         GameObject goldOBJ = GameObject.Instantiate(gold, transform.position, Quaternion.identity);
-
+        pingjia("pjgood");
+    }
+    void pingjia(string flag)
+    {
+        // Holds the player on the rating pose and tells the boss, until waitPingjia undoes both.
+        pingjiaDO = true;
+        animator.SetBool(flag, true);
+        boss.SendMessage("pingjia", gameObject, SendMessageOptions.DontRequireReceiver);
+        StartCoroutine("waitPingjia");
     }
     IEnumerator waitPingjia()
     {

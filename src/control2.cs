@@ -2,7 +2,8 @@
  * A keyboard controller. W and S set a target speed (forward, or backward at half), and the actual
  * speed eases toward it each frame. A and D turn only while no move key is held. J dashes for
  * rushTime seconds. K, when an "obj" is near, spawns the survival prefabs. die freezes all input
- * and movement, hit asks the camera to jump, and touching an enemy spawns a hit effect.
+ * and movement, hit asks the camera to jump, and touching an enemy spawns a hit effect and sends
+ * it hit_HP.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -166,6 +167,7 @@ public class control2 : MonoBehaviour
         {
             // The effect is placed at the enemy's position and rotation, not the player's.
             GameObject clone = Instantiate(hitFX, other.GetComponent<Collider>().transform.position, other.GetComponent<Collider>().transform.rotation);
+            other.SendMessage("hit_HP", gameObject, SendMessageOptions.DontRequireReceiver);
         }
     }
 

@@ -83,7 +83,7 @@ namespace UnityEngine
                 if (b.isKinematic) { b.velocity = Vector3.zero; continue; }
                 if (b.useGravity) b.velocity.y -= 9.81f * Time.deltaTime;
                 Vector3 p = b.transform.position + b.velocity * Time.deltaTime;
-                if (p.y < 0 && b.useGravity) { p.y = 0; b.velocity.y = 0; }
+                if (p.y < 0) { p.y = 0; b.velocity.y = 0; }
                 b.transform.position = p;
             }
             var colliders = objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Collider>().Where(c => c.enabled).ToList();
