@@ -40,6 +40,14 @@ class Program
         return button;
     }
 
+    /// <summary>Presses a hold button, keeps it down for the seconds and lets it go.</summary>
+    static void Hold<T>(T button, float seconds) where T : IPointerDownHandler, IPointerUpHandler
+    {
+        button?.OnPointerDown(new PointerEventData());
+        Wait(seconds);
+        button?.OnPointerUp(new PointerEventData());
+    }
+
     static bool Command(string name, string argument, float seconds)
     {
         switch (name)
@@ -70,18 +78,8 @@ class Program
                 else Console.WriteLine("(that button is not on screen)");
                 break;
             case "rush": Button<Button_rush>()?.OnPointerDown(new PointerEventData()); break;
-            case "fast":
-                buttonFast fast = Button<buttonFast>();
-                fast?.OnPointerDown(new PointerEventData());
-                Wait(seconds);
-                fast?.OnPointerUp(new PointerEventData());
-                break;
-            case "slow":
-                buttonSlow slow = Button<buttonSlow>();
-                slow?.OnPointerDown(new PointerEventData());
-                Wait(seconds);
-                slow?.OnPointerUp(new PointerEventData());
-                break;
+            case "fast": Hold(Button<buttonFast>(), seconds); break;
+            case "slow": Hold(Button<buttonSlow>(), seconds); break;
             default: return false;
         }
         Engine.Frame();

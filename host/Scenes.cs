@@ -52,6 +52,15 @@ public static class Scenes
 
     static Rigidbody Body(GameObject go, bool gravity) => With<Rigidbody>(go, b => b.useGravity = gravity);
 
+    /// <summary>A villager-sized body with a trigger box.</summary>
+    static GameObject Walker(string name, string tag, bool gravity)
+    {
+        GameObject go = Obj(name, tag: tag);
+        Box(go, 0.5f, 1, 0.5f);
+        Body(go, gravity);
+        return go;
+    }
+
     /// <summary>A blank effect or sound that removes itself after a while.</summary>
     static GameObject Effect(string name, float seconds = 1)
     {
@@ -228,9 +237,7 @@ public static class Scenes
         With<endPoint>(endPoint, e => e.endPointDestroy = Engine.Asset(endPointDestroy));
         Engine.Asset(endPoint);
 
-        GameObject survival = Obj("survival", tag: "survival");
-        Box(survival, 0.5f, 1, 0.5f);
-        Body(survival, false);
+        GameObject survival = Walker("survival", "survival", false);
         With<survival>(survival, s =>
         {
             s.animatorOBJ = Model(survival);
@@ -243,9 +250,7 @@ public static class Scenes
         });
         Engine.Asset(survival);
 
-        GameObject fear = Obj("survival_fear", tag: "survival_fear");
-        Box(fear, 0.5f, 1, 0.5f);
-        Body(fear, true);
+        GameObject fear = Walker("survival_fear", "survival_fear", true);
         With<survival_fear>(fear, s =>
         {
             s.animatorOBJ = Model(fear);
@@ -282,10 +287,8 @@ public static class Scenes
 
         for (int i = 0; i < 2; i++)
         {
-            GameObject villager = Obj("survival_fear_begin");
+            GameObject villager = Walker("survival_fear_begin", null, true);
             villager.transform.position = new Vector3(1.5f, 0, 4 + i);
-            Box(villager, 0.5f, 1, 0.5f);
-            Body(villager, true);
             With<survival_fear_begin>(villager, s => { s.animatorOBJ = Model(villager); s.beginTime = 2 + i; s.hitFX = hitFX; s.audio_die = audioDie; });
         }
 
