@@ -173,7 +173,7 @@ public static class Scenes
 
         GameObject pad = Root("zhangai_jump", false);
         With<zhangai_jump>(Obj("pad", pad), j => { j.forceCount = 300; Box(j.gameObject, 1, 0.2f, 1); });
-        Part(pad, 0, 1.5f);
+        Part(pad, 0, 0.7f);
 
         GameObject wheel = Root("zhangai06_motianlun", true);
         With<zhangai06_motianlun>(Obj("wheel", wheel), w =>
