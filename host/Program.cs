@@ -21,7 +21,7 @@ class Program
         {
             string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0 || words[0].StartsWith("#")) continue;
-            float seconds = words.Length > 1 ? float.Parse(words[1], CultureInfo.InvariantCulture) : 0.1f;
+            float seconds = words.Length > 1 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float given) ? given : 0.1f;
             if (words[0] == "quit") break;
             if (!Command(words[0], words.Length > 1 ? words[1] : null, seconds)) Console.WriteLine("? " + line);
         }

@@ -295,6 +295,7 @@ public static class Scenes
         GameObject overPanel = Obj("UIpanel_over", canvasOver), winPanel = Obj("UIpanel_win", canvasOver);
         overPanel.transform.localPosition = winPanel.transform.localPosition = new Vector3(-1270, 0, 0);
         GameObject newRecord = Obj("newRecord", canvasOver);
+        newRecord.transform.localPosition = new Vector3(-1270, 74, 0);
         With<newRecordAI>(newRecord, n => n.audio_newRecord = audioRecord);
         canvasOver.AddComponent<AudioSource>();
         With<overUI>(canvasOver, o =>
