@@ -53,14 +53,13 @@ class Program
         switch (name)
         {
             case "wait": Wait(seconds); return true;
-            case "load": SceneManager.LoadScene(argument); Engine.Frame(); return true;
+            case "load": SceneManager.LoadScene(argument); break;
             case "a": case "d": case "w": case "s": case "j": case "k": case "esc":
                 KeyCode key = name == "esc" ? KeyCode.Escape : Enum.Parse<KeyCode>(name.ToUpperInvariant());
                 Input.Set(key, true);
                 Wait(seconds);
                 Input.Set(key, false);
-                Engine.Frame();
-                return true;
+                break;
             case "play": Button<main00>()?.play(); break;
             case "upgrade": Button<main00>()?.upgrade(); break;
             case "money": Button<main00>()?.money(); break;
