@@ -11,6 +11,7 @@ public static class Scenes
 {
     static readonly float[] plantDist = { 60, 100, 150, 200, 300 };
     static readonly string[] plantName = { "草地", "沙漠", "雪山", "森林", "火山" };
+    const float timeVeryGood = 0.5f, timeGood = 0.9f;
 
     /// <summary>Registers every scene builder under the name the scripts load it by.</summary>
     public static void Register()
@@ -150,7 +151,7 @@ public static class Scenes
             {
                 GameObject zone = Obj("pingjia", root);
                 Box(zone, 1, 3, 2);
-                With<pingjiaAI>(zone, p => { p.timeveryGood = 0.5f; p.timegood = 0.9f; p.timeOK = 2; p.veryGood = veryGood; p.good = good; p.OK = ok; });
+                With<pingjiaAI>(zone, p => { p.timeveryGood = timeVeryGood; p.timegood = timeGood; p.timeOK = 2; p.veryGood = veryGood; p.good = good; p.OK = ok; });
             }
             return root;
         }
@@ -224,8 +225,12 @@ public static class Scenes
         GameObject imageGo = Obj("image_go", canvasPlay);
         With<image_go>(imageGo, i => i.audio_newRecord = audioRecord);
         GameObject imageNewrecord = Obj("image_newrecord", canvasPlay);
+        imageNewrecord.transform.localPosition = new Vector3(-610, 0, 0);
         imageNewrecord.AddComponent<AudioSource>();
         imageNewrecord.AddComponent<Image_newrecord>();
+        GameObject sliderPanel = Obj("slider_pingjia", canvasPlay);
+        sliderPanel.transform.localPosition = new Vector3(0, -300, 0);
+        With<slider_pingjia>(sliderPanel, p => { p.timeUI = With<Slider>(Obj("slider", sliderPanel)); p.line = Obj("line", sliderPanel).transform; p.timePerfect = timeVeryGood; p.timeGood = timeGood; });
         GameObject destroyer = Obj("destroyBox", tag: "destroyBox");
         With<destroyBox>(destroyer, d => d.player = player.transform);
         Box(destroyer, 10, 10, 1).center = new Vector3(0, 0, -6);

@@ -36,6 +36,7 @@ public class boss : MonoBehaviour
     private bool beginDO2;
     public float waitGetSurvival = 1;
     private bool getSurvivalDO;
+    private bool pingjiaDO;
     private void gameover()
     {
         gameoverDO = true;
@@ -113,9 +114,9 @@ public class boss : MonoBehaviour
             }
 
 
-            // Runs only after the intro and outside a survival pause, so it cannot override the 0
-            // speed those phases set. Within 2 units it switches to speedNear.
-            if (beginDO2 && !getSurvivalDO)
+            // Runs only after the intro and outside a survival or rating pause, so it cannot
+            // override the 0 speed those phases set. Within 2 units it switches to speedNear.
+            if (beginDO2 && !getSurvivalDO && !pingjiaDO)
             {
                 if (player.transform.position.z - transform.position.z < 2)
                 {
@@ -224,11 +225,13 @@ public class boss : MonoBehaviour
     public void pingjia()
     {
         speedTemp = 0;
+        pingjiaDO = true;
     }
 
     public void pingjiaOver()
     {
         speedTemp = speed;
+        pingjiaDO = false;
     }
 
 

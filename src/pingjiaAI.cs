@@ -18,10 +18,12 @@ public class pingjiaAI : MonoBehaviour
     public GameObject good;
     public GameObject OK;
     public bool showTime;
+    private slider_pingjia slider;
 
     // Use this for initialization
     void Start()
     {
+        slider = FindObjectOfType<slider_pingjia>();
 
     }
 
@@ -36,6 +38,7 @@ public class pingjiaAI : MonoBehaviour
         if (other.GetComponent<Collider>().tag == "Player")
         {
             timeTemp = Time.time;
+            slider.begin();
         }
     }
 
@@ -43,6 +46,7 @@ public class pingjiaAI : MonoBehaviour
     {
         if (other.GetComponent<Collider>().tag == "Player")
         {
+            slider.stop();
             // The thresholds are tested in order, so timeveryGood should be below timegood; e.g.
             // with 1 and 2, a 1.5 s crossing falls to the good branch.
             if (Time.time - timeTemp < timeveryGood)

@@ -169,10 +169,17 @@ public class GameTests : IDisposable
         foreach (GameObject part in GameObject.FindGameObjectsWithTag("enemy")) Object.Destroy(part);
         Find<buttonFast>().OnPointerDown(new PointerEventData());
         while (!output.Contains("run_gold: 1")) Engine.Frame();
-        float z = Player.position.z;
-        Wait(0.5f);
+        Transform boss = Find<boss>().transform, slider = Find<slider_pingjia>().transform;
+        float z = Player.position.z, bossZ = boss.position.z;
+        Assert.True(Find<slider_pingjia>().timeUI.value > 0);
+        Assert.Equal(21, slider.localPosition.y);
+        Wait(0.6f);
         Assert.Equal(z, Player.position.z);
+        Assert.Equal(bossZ, boss.position.z);
+        Assert.Equal(-300, slider.localPosition.y);
         Assert.True(player.energyUI.value > 0.8f);
+        Wait(0.6f);
+        Assert.True(Player.position.z > z && boss.position.z > bossZ);
     }
 
     /// <summary>The README's second run: a pet ride and a dash reach the goal from the logo.</summary>
