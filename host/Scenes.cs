@@ -138,7 +138,8 @@ public static class Scenes
     }
 
     /// <summary>The obstacles: a root tagged "zhangai" that the destroy box removes, with parts
-    /// tagged "enemy" that kill on contact and a rating zone around them.</summary>
+    /// tagged "enemy" that kill on contact and a rating zone that ends past their
+    /// moving parts' reach, so a player held there on a rating is not hit.</summary>
     static GameObject[] Obstacles()
     {
         GameObject veryGood = Effect("veryGood"), good = Effect("good"), ok = Effect("OK");
@@ -150,7 +151,7 @@ public static class Scenes
             if (rated)
             {
                 GameObject zone = Obj("pingjia", root);
-                Box(zone, 1, 3, 2);
+                Box(zone, 1, 3, 2).center = new Vector3(0, 1.5f, 1.5f);
                 With<pingjiaAI>(zone, p => { p.timeveryGood = timeVeryGood; p.timegood = timeGood; p.timeOK = 2; p.veryGood = veryGood; p.good = good; p.OK = ok; });
             }
             return root;

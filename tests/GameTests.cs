@@ -165,10 +165,12 @@ public class GameTests : IDisposable
     public void FastCrossingOfARatingZoneGivesGoldAndAPause()
     {
         control player = Run();
-        GameObject obstacle = Spawn(Find<createAI>().enemy[0], 2);
-        foreach (GameObject part in GameObject.FindGameObjectsWithTag("enemy")) Object.Destroy(part);
+        GameObject obstacle = Spawn(Find<createAI>().enemy[1], 2);
         Find<buttonFast>().OnPointerDown(new PointerEventData());
-        while (!output.Contains("run_gold: 1")) Engine.Frame();
+        while (Player.position.z < obstacle.transform.position.z) Engine.Frame();
+        Find<Button_rush>().OnPointerDown(new PointerEventData());
+        float energy = player.energyUI.value;
+        while (!output.Exists(line => line.StartsWith("run_gold"))) Engine.Frame();
         Transform boss = Find<boss>().transform;
         slider_pingjia slider = Find<slider_pingjia>();
         float z = Player.position.z, bossZ = boss.position.z;
@@ -178,9 +180,10 @@ public class GameTests : IDisposable
         Assert.Equal(z, Player.position.z);
         Assert.Equal(bossZ, boss.position.z);
         Assert.Equal(-300, slider.transform.localPosition.y);
-        Assert.True(player.energyUI.value > 0.8f);
+        Assert.True(player.energyUI.value > energy);
         Wait(0.6f);
         Assert.True(Player.position.z > z && boss.position.z > bossZ);
+        Assert.False(player.buttonRetry.activeSelf);
     }
 
     /// <summary>The README's second run: a pet ride and a dash reach the goal from the logo.</summary>
