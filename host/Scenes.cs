@@ -181,13 +181,14 @@ public static class Scenes
         With<zhangai06_motianlun>(Obj("wheel", wheel), w =>
         {
             w.speedRotate = 60;
+            w.transform.localPosition = new Vector3(0, 2, 0);
             w.point = new Transform[3];
             w.pingtai = new Transform[3];
             for (int i = 0; i < 3; i++)
             {
                 w.point[i] = Obj("point" + i, w.gameObject).transform;
                 w.point[i].localPosition = Quaternion.Euler(120 * i, 0, 0) * new Vector3(0, 2, 0);
-                w.pingtai[i] = Part(wheel, 0, 0).transform;
+                w.pingtai[i] = Part(w.point[i].gameObject, 0, 0).transform;
             }
         });
 

@@ -126,7 +126,9 @@ public class GameTests : IDisposable
     {
         control player = Run();
         Assert.Equal(60, Find<endPoint>().transform.position.z);
+        Spawn(Find<createAI>().enemy[3], 3);
         Wait(3);
+        Assert.False(player.buttonRetry.activeSelf);
         Assert.Contains(GameObject.FindGameObjectsWithTag("zhangai"), o => o.transform.position.z > Player.position.z);
         Spawn(Find<createAI>().enemy[0], 1);
         Wait(0.5f);
