@@ -188,7 +188,7 @@ public static class Scenes
             {
                 w.point[i] = Obj("point" + i, w.gameObject).transform;
                 w.point[i].localPosition = Quaternion.Euler(120 * i, 0, 0) * new Vector3(0, 2, 0);
-                w.pingtai[i] = Part(w.point[i].gameObject, 0, 0).transform;
+                w.pingtai[i] = Part(wheel, 0, 0).transform;
             }
         });
 

@@ -93,8 +93,8 @@ public class control : MonoBehaviour
     public GameObject audio_fast;
     /// <summary>
     /// slowDO and fastDO mark which mode the key handling treats as active; the ButtonDown flags
-    /// track held keys; the _pm flags are set by slow()/fast() and cleared by slowOff()/fastOff(),
-    /// so releasing one key can fall back to the other mode.
+    /// track held keys; the _pm flags are set by slow()/fast() and cleared by slowOff()/fastOff()
+    /// or by the key's release, so releasing one key can fall back to the other mode.
     /// </summary>
     bool slowDO;
     bool fastDO;
@@ -261,7 +261,8 @@ public class control : MonoBehaviour
             timeTempCamera = Time.time;
             backgroud backgroudAI = backgroudObj.GetComponent<backgroud>();
             backgroudAI.win();
-            // A pet ride still active at the win is ended here in the same way as in waitPetOut.
+            // A pet ride still active at the win is ended here in the same way as in waitPetOut,
+            // except that the collider and gravity stay off.
             if (petDO)
             {
                 animator.SetBool("pet", false);
@@ -269,8 +270,8 @@ public class control : MonoBehaviour
                 pet.transform.parent = null;
                 createAI creatAI = GetComponent<createAI>();
                 creatAI.enabled = true;
-                myCollider.enabled = true;
-                myRigidbody.useGravity = true;
+                myCollider.enabled = false;
+                myRigidbody.useGravity = false;
                 transform.position = new Vector3(0, transform.position.y, transform.position.z);
                 petAI petAIai = pet.GetComponent<petAI>();
                 petAIai.petOver();
@@ -336,6 +337,7 @@ public class control : MonoBehaviour
                     slowDO = false;
                 }
             }
+            slowDO_pm = false;
             slowButtonDown = false;
         }
         // Mirror of the A handling: a D press enters fast, and on release slow takes over again
@@ -354,6 +356,7 @@ public class control : MonoBehaviour
                 { slowDO = true;
                     fastDO = false; }
             }
+            fastDO_pm = false;
             fastButtonDown = false; }
         // While fast is active, energy drops by energyDownNum every energyDownCD seconds. At zero
         // or below it is clamped to 0, and only the speed, animator bools and drain flag go back

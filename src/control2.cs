@@ -99,6 +99,7 @@ public class control2 : MonoBehaviour
                 // timeTemp is not reset here, so if the last key change was over a second ago, t
                 // is already 1 and the speed jumps straight to speedRush.
                 speedTemp = speedRush;
+                rushDO = true;
                 StartCoroutine("waitRush");
             }
         }
@@ -116,9 +117,12 @@ public class control2 : MonoBehaviour
         {
             speedTemp = 0;
         }
-        // Whichever branch ran, the target ends at speed. Resetting timeTemp then eases the drop
-        // from the dash over one second.
-        speedTemp = speed;
+        // A held S goes back to the backward target. Resetting timeTemp then eases the drop from
+        // the dash over one second.
+        if (moveDO && Input.GetKey(KeyCode.S))
+        {
+            speedTemp = -speed / 2;
+        }
         timeTemp = Time.time;
         rushDO = false;
     }

@@ -241,6 +241,12 @@ public class overUI : MonoBehaviour {
     //胜利, 切换关卡
     public void win()
     {
+        // Guards against a second call banking the gold and advancing the stage twice.
+        if (winDO)
+        {
+            return;
+        }
+
         winDO = true;
 
         timeTemp = Time.time;

@@ -19,8 +19,8 @@ public class zhangai06_motianlun : MonoBehaviour
     void Update()
     {
         transform.Rotate(Vector3.right * Time.deltaTime * (-speedRotate));
-        // Index 0 is skipped; point needs at least pingtai.Length entries.
-        for (int i = 1; i < pingtai.Length; i++)
+        // point needs at least pingtai.Length entries.
+        for (int i = 0; i < pingtai.Length; i++)
         {
             pingtai[i].position = point[i].position;
         }

@@ -106,6 +106,15 @@ public class GameTests : IDisposable
         Assert.True(player.energyUI.value > rushed);
         Assert.Contains("progress: 3 / 60", output);
         Assert.InRange(Camera.main.transform.position.z - Player.position.z, -3, 3);
+        foreach (var (first, second) in new[] { (KeyCode.D, KeyCode.A), (KeyCode.A, KeyCode.D) })
+        {
+            foreach (var (key, down) in new[] { (first, true), (second, true), (first, false), (second, false) })
+            {
+                Input.Set(key, down);
+                Engine.Frame();
+            }
+            Assert.Equal(player.speed, player.speedTemp);
+        }
     }
 
     [Fact]
@@ -161,6 +170,14 @@ public class GameTests : IDisposable
         Assert.True(Player.position.z - start > 12);
         Wait(2);
         Assert.Null(Find<petAI>().transform.parent);
+        PlayerPrefs.SetInt("gold", 100);
+        Find<createAI>().button_pet();
+        Wait(1);
+        Player.position = new Vector3(0, Player.position.y, 59);
+        Wait(1);
+        Spawn(Find<createAI>().enemy[0], 0);
+        Wait(0.5f);
+        Assert.False(Find<control>().buttonRetry.activeSelf);
     }
 
     [Fact]
@@ -229,8 +246,16 @@ public class GameTests : IDisposable
         Wait(3);
         Assert.InRange(panel.newRecord.transform.localPosition.x, -1, 1);
         Assert.Equal(21, PlayerPrefs.GetFloat("bestDist"));
-        PlayerPrefs.SetInt("plantNum", 4);
+        PlayerPrefs.SetInt("plantNum", 2);
+        panel.gold = 5;
         panel.win();
+        panel.win();
+        Assert.Equal(3, PlayerPrefs.GetInt("plantNum"));
+        Assert.Equal(5, PlayerPrefs.GetInt("gold"));
+        Load("scene01");
+        Wait(0.1f);
+        PlayerPrefs.SetInt("plantNum", 4);
+        Find<overUI>().win();
         Assert.Equal(4, PlayerPrefs.GetInt("plantNum"));
     }
 
@@ -261,6 +286,36 @@ public class GameTests : IDisposable
         Wait(3);
         Input.Set(KeyCode.W, false);
         Assert.Equal(60, Find<HPAI>().HP);
+        // A dash keeps its speed through a W press, then eases to the held key's target: back
+        // while S is held, and a stop with no key.
+        Wait(2);
+        float z = Player.position.z;
+        foreach (KeyCode key in new[] { KeyCode.J, KeyCode.W })
+        {
+            Input.Set(key, true);
+            Engine.Frame();
+        }
+        Wait(0.2f);
+        Assert.True(Player.position.z - z > 2.1f);
+        foreach (KeyCode key in new[] { KeyCode.J, KeyCode.W, KeyCode.S, KeyCode.J })
+        {
+            Input.Set(key, !Input.GetKey(key));
+            Engine.Frame();
+        }
+        Wait(2);
+        z = Player.position.z;
+        Wait(0.5f);
+        Assert.True(Player.position.z < z);
+        foreach (KeyCode key in new[] { KeyCode.S, KeyCode.J, KeyCode.J })
+        {
+            Input.Set(key, !Input.GetKey(key));
+            Engine.Frame();
+        }
+        Input.Set(KeyCode.J, false);
+        Wait(2);
+        z = Player.position.z;
+        Wait(0.5f);
+        Assert.Equal(z, Player.position.z);
     }
 
     [Fact]
