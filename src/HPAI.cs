@@ -81,7 +81,8 @@ public class HPAI : MonoBehaviour
                 gameObject.SendMessage("hit", gameObject, SendMessageOptions.DontRequireReceiver);
 
                 bloodPlayDO = true;
-                StartCoroutine(waitBloodPlay());
+                StopCoroutine("waitBloodPlay");
+                StartCoroutine("waitBloodPlay");
             }
         }
 

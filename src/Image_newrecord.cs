@@ -26,6 +26,8 @@ public class Image_newrecord : MonoBehaviour {
 
         moveDO = true;
 
+        target = -237;
+
         AudioSource audioX = gameObject.GetComponent<AudioSource>();
 
         audioX.Play();
@@ -41,8 +43,8 @@ public class Image_newrecord : MonoBehaviour {
         
         if(moveDO || moveBackDO)
         {
-            // target is -237 on the way in and switched to -610 by waitShow; more than one second
-            // of elapsed time pins the value to the target.
+            // target is -237 on the way in, set by move, and switched to -610 by waitShow; more
+            // than one second of elapsed time pins the value to the target.
             postemp_x = Mathf.SmoothStep(postemp_x, target, Time.time - timeTemp);
 
             transform.localPosition = new Vector2(postemp_x, transform.localPosition.y);

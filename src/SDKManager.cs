@@ -22,13 +22,14 @@ public class SDKManager : MonoBehaviour
     private string[] adnum_2 = new string[4];
 
     /// <summary>
-    /// Returns the instance registered in Awake when one exists.
+    /// Returns the instance registered in Awake, first creating one on its own GameObject when none
+    /// exists.
     /// </summary>
     public static SDKManager GetInstance()
     {
         if (instance == null)
         {
-            instance = new SDKManager();
+            instance = new GameObject("SDKManager").AddComponent<SDKManager>();
         }
         return instance;
     }
@@ -56,9 +57,11 @@ public class SDKManager : MonoBehaviour
 
         if (Application.platform == RuntimePlatform.Android)
         {
-            // Only opens and disposes the class handle; no activity is fetched here.
+            // Keeps the running Unity activity for ShowToast and showAd.
             using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) 
-            { }
+            {
+                ao = jc.GetStatic<AndroidJavaObject>("currentActivity");
+            }
         }
     }
 

@@ -47,7 +47,7 @@ public class image_go : MonoBehaviour {
 
             transform.localPosition = new Vector2(postemp_x, 24);
 
-            if (Mathf.Abs(postemp_x) < 0.01f)
+            if (Mathf.Abs(postemp_x - 643) < 0.01f)
             {
                 moveDO = false;
             }

@@ -54,6 +54,8 @@ public class survival_fear_begin : MonoBehaviour
 
     void die()
     {
+        if (dieDO)
+            return;
         GameObject audioTemp = Object.Instantiate(audio_die, transform.position, Quaternion.identity);
         dieDO = true;
         animator.SetBool("die", true);

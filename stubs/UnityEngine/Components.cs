@@ -18,6 +18,9 @@ namespace UnityEngine
 
         public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 
+        /// <summary>Stops this script's coroutines of the named IEnumerator method.</summary>
+        public void StopCoroutine(string methodName) => Engine.StopCoroutine(this, methodName);
+
         public static void print(object message) => Debug.Log(message);
     }
 

@@ -44,6 +44,9 @@ namespace UnityEngine
 
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator routine) => Step(owner, routine);
 
+        internal static void StopCoroutine(MonoBehaviour owner, string methodName) =>
+            coroutines.RemoveAll(r => r.owner == owner && r.routine.GetType().Name.StartsWith("<" + methodName + ">"));
+
         static void Step(MonoBehaviour owner, IEnumerator routine)
         {
             bool more;
