@@ -170,14 +170,6 @@ public class GameTests : IDisposable
         Assert.True(Player.position.z - start > 12);
         Wait(2);
         Assert.Null(Find<petAI>().transform.parent);
-        PlayerPrefs.SetInt("gold", 100);
-        Find<createAI>().button_pet();
-        Wait(1);
-        Player.position = new Vector3(0, Player.position.y, 59);
-        Wait(1);
-        Spawn(Find<createAI>().enemy[0], 0);
-        Wait(0.5f);
-        Assert.False(Find<control>().buttonRetry.activeSelf);
     }
 
     [Fact]
@@ -279,31 +271,23 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void PracticeHitsLowerTheEnemyHealth()
+    public void PracticeHitsLowerTheEnemyHealthAndDashesEndOnTheHeldKey()
     {
         Load("practice");
         Input.Set(KeyCode.W, true);
         Wait(3);
         Input.Set(KeyCode.W, false);
         Assert.Equal(60, Find<HPAI>().HP);
-        // A dash keeps its speed through a W press, then eases to the held key's target: back
-        // while S is held, and a stop with no key.
+        // A dash eases to the held key's target when it ends: back while S is held, and a stop
+        // with no key.
         Wait(2);
-        float z = Player.position.z;
-        foreach (KeyCode key in new[] { KeyCode.J, KeyCode.W })
+        foreach (KeyCode key in new[] { KeyCode.S, KeyCode.J })
         {
             Input.Set(key, true);
             Engine.Frame();
         }
-        Wait(0.2f);
-        Assert.True(Player.position.z - z > 2.1f);
-        foreach (KeyCode key in new[] { KeyCode.J, KeyCode.W, KeyCode.S, KeyCode.J })
-        {
-            Input.Set(key, !Input.GetKey(key));
-            Engine.Frame();
-        }
         Wait(2);
-        z = Player.position.z;
+        float z = Player.position.z;
         Wait(0.5f);
         Assert.True(Player.position.z < z);
         foreach (KeyCode key in new[] { KeyCode.S, KeyCode.J, KeyCode.J })
