@@ -290,9 +290,9 @@ public class GameTests : IDisposable
         float z = Player.position.z;
         Wait(0.5f);
         Assert.True(Player.position.z < z);
-        foreach (KeyCode key in new[] { KeyCode.S, KeyCode.J, KeyCode.J })
+        foreach (var (key, down) in new[] { (KeyCode.S, false), (KeyCode.J, false), (KeyCode.J, true) })
         {
-            Input.Set(key, !Input.GetKey(key));
+            Input.Set(key, down);
             Engine.Frame();
         }
         Input.Set(KeyCode.J, false);
