@@ -67,7 +67,7 @@ public class HPAI : MonoBehaviour
                 // Integer roll of 0 to 99: a goldGailv of 30 drops a coin on 30 rolls of 100.
                 if (goldGailv > Random.Range(0, 100))
                 {
-                    GameObject gold1 = Instantiate(gold, transform.position, Quaternion.identity);
+                    Instantiate(gold, transform.position, Quaternion.identity);
                 }
 
                 GameObject cameraOBJ = GameObject.FindGameObjectWithTag("MainCamera");

@@ -140,7 +140,7 @@ public class boss : MonoBehaviour
         if (Time.time > timeTemp)
         {
             timeTemp = Time.time + audio_comeCD;
-            GameObject clone = Instantiate(audio_boss_come, this.transform.position, Quaternion.identity);
+            Instantiate(audio_boss_come, this.transform.position, Quaternion.identity);
         }
     }
 
@@ -169,13 +169,13 @@ public class boss : MonoBehaviour
             other.transform.position = new Vector3(0, 0, other.transform.position.z);//吃掉
             other.transform.parent = transform;
             StartCoroutine("waitOver");
-            GameObject cloneAudio = Instantiate(audio_attack, transform.position, Quaternion.identity);
+            Instantiate(audio_attack, transform.position, Quaternion.identity);
         }
         else if (other.GetComponent<Collider>().tag == "survival" || other.GetComponent<Collider>().tag == "survival_fear")
         {
             animator.SetBool("atk_survival", true);
             StartCoroutine("waitAni");
-            GameObject cloneAudio = Instantiate(audio_attack, transform.position, Quaternion.identity);
+            Instantiate(audio_attack, transform.position, Quaternion.identity);
             speedTemp = 0;
             // getSurvivalDO keeps Update from restoring speed until waitRun has waited
             // waitGetSurvival seconds.
@@ -208,7 +208,7 @@ public class boss : MonoBehaviour
         yield return new WaitForSeconds(2);
         animator.SetBool("atk", false);
         StartCoroutine("waitOver2");
-        GameObject cloneAudio = Instantiate(audio_boss_happy, this.transform.position,Quaternion.identity);
+        Instantiate(audio_boss_happy, this.transform.position,Quaternion.identity);
     }
 
     IEnumerator waitOver2()

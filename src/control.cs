@@ -161,7 +161,7 @@ public class control : MonoBehaviour
         energyUpNum = energyUpNum_level[nowLevel];
         plantNum = PlayerPrefs.GetInt("plantNum");
         // The goal marker is spawned at x 0, y 0 and the goal distance.
-        GameObject endPointOBJ = Instantiate(endPoint, new Vector3(0, 0, plantDist[plantNum]), Quaternion.identity);
+        Instantiate(endPoint, new Vector3(0, 0, plantDist[plantNum]), Quaternion.identity);
         
     }
     IEnumerator waitTalk()
@@ -220,7 +220,7 @@ public class control : MonoBehaviour
     IEnumerator waitfeichuan()
     {
         yield return new WaitForSeconds(1);
-        GameObject cloneFeichuan = GameObject.Instantiate(feichuan, transform.position, Quaternion.identity);
+        GameObject.Instantiate(feichuan, transform.position, Quaternion.identity);
     }
     // Update is called once per frame
     void Update()
@@ -237,7 +237,7 @@ public class control : MonoBehaviour
             animator.SetBool("pjverygood", true);
             animator.SetBool("slow", false);
             animator.SetBool("fast", false);
-            GameObject veryGoodObj = GameObject.Instantiate(veryGood, transform.position, Quaternion.identity);
+            GameObject.Instantiate(veryGood, transform.position, Quaternion.identity);
             AudioSource myAudioSource = gameObject.GetComponent<AudioSource>();
             myAudioSource.Stop();
             Collider myCollider = gameObject.GetComponent<Collider>();
@@ -677,9 +677,9 @@ public class control : MonoBehaviour
         // The boss is looked up again here, so this works even if fear never ran.
         boss = GameObject.FindGameObjectWithTag("boss");
         boss.SendMessage("gameover", gameObject, SendMessageOptions.DontRequireReceiver);
-        GameObject audio_dieObj = Instantiate(audio_die, transform.position, Quaternion.identity);
+        Instantiate(audio_die, transform.position, Quaternion.identity);
         StartCoroutine("waitTalk_die");
-        GameObject hitFXobj = Instantiate(hitFX, transform.position, Quaternion.identity);
+        Instantiate(hitFX, transform.position, Quaternion.identity);
         animator.SetBool("die", true);
         animator.SetBool("slow", false);
         animator.SetBool("fast", false);
@@ -727,7 +727,7 @@ public class control : MonoBehaviour
         energyUI.value = energy;
         goldNum += 5;
         goldText.text = string.Empty + goldNum;
-        GameObject goldOBJ = GameObject.Instantiate(golds, transform.position, Quaternion.identity);
+        GameObject.Instantiate(golds, transform.position, Quaternion.identity);
         pingjia("pjverygood");
     }
     void pjGood()
@@ -739,7 +739,7 @@ public class control : MonoBehaviour
         energyUI.value = energy;
         goldNum+=1;
         goldText.text = string.Empty + goldNum;
-        GameObject goldOBJ = GameObject.Instantiate(gold, transform.position, Quaternion.identity);
+        GameObject.Instantiate(gold, transform.position, Quaternion.identity);
         pingjia("pjgood");
     }
     void pingjia(string flag)

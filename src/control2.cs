@@ -145,7 +145,7 @@ public class control2 : MonoBehaviour
                     for (int i = 0; i < survival.Length; i++)
                     {
                         // Each prefab is created at the player's position and facing.
-                        GameObject go = Instantiate(survival[i], this.transform.position, this.transform.rotation);
+                        Instantiate(survival[i], this.transform.position, this.transform.rotation);
                     }
                 }
             }
@@ -170,7 +170,7 @@ public class control2 : MonoBehaviour
         if (other.GetComponent<Collider>().tag == "enemy")
         {
             // The effect is placed at the enemy's position and rotation, not the player's.
-            GameObject clone = Instantiate(hitFX, other.GetComponent<Collider>().transform.position, other.GetComponent<Collider>().transform.rotation);
+            Instantiate(hitFX, other.GetComponent<Collider>().transform.position, other.GetComponent<Collider>().transform.rotation);
             other.SendMessage("hit_HP", gameObject, SendMessageOptions.DontRequireReceiver);
         }
     }

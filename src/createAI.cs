@@ -47,12 +47,12 @@ public class createAI : MonoBehaviour
         if (nowStep > 2)
         {
             int x = Random.Range(0, bossObj.Length);
-            GameObject bossGo = Instantiate(bossObj[x], new Vector3(0, 0, -8), Quaternion.identity);
+            Instantiate(bossObj[x], new Vector3(0, 0, -8), Quaternion.identity);
 
         }
         else
         {
-            GameObject bossGo = Instantiate(bossObj[nowStep], new Vector3(0, 0, -8), Quaternion.identity);
+            Instantiate(bossObj[nowStep], new Vector3(0, 0, -8), Quaternion.identity);
 
         }
     }
@@ -84,13 +84,13 @@ public class createAI : MonoBehaviour
         // frame spawns again.
         if (survivalNum >Random.Range(4,7) )
         {
-            GameObject survivalOBJ = Instantiate(survival, createPoint, Quaternion.identity);
+            Instantiate(survival, createPoint, Quaternion.identity);
             survivalNum = 1;
             distTemp = transform.position.z + createDist-7;
         }
         else if (petNum > Random.Range(20, 30))
         {
-            GameObject petOBJ = Instantiate(pet, createPoint, Quaternion.identity);
+            Instantiate(pet, createPoint, Quaternion.identity);
             petNum = 1;
             distTemp = transform.position.z + Random.Range(createDist - 2, createDist + 2);
         }
@@ -100,7 +100,7 @@ public class createAI : MonoBehaviour
             // appears twice in a row; this needs step to be at least 2 to finish.
             while (createNumTemp == createNum)
             { createNum = Random.Range(0, step); }
-            GameObject zhangai = Instantiate(enemy[createNum], createPoint, Quaternion.identity);
+            Instantiate(enemy[createNum], createPoint, Quaternion.identity);
             createNumTemp = createNum;
             // The float Range gives a gap of 3 to 7 units with the default createDist.
             distTemp = transform.position.z + Random.Range(createDist - 2, createDist + 2);
@@ -111,7 +111,7 @@ public class createAI : MonoBehaviour
     {
         // The pet is placed 1 unit ahead, and 100 gold is deducted from the stored total.
         Vector3 createPoint = new Vector3(transform.position.x, 0, transform.position.z + 1);
-        GameObject pet_buttonOBJ = Instantiate(pet_button, createPoint, Quaternion.identity);
+        Instantiate(pet_button, createPoint, Quaternion.identity);
         buttonPet.SetActive(false);
         int x= PlayerPrefs.GetInt("gold");
         PlayerPrefs.SetInt("gold", x - 100);

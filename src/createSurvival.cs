@@ -38,7 +38,7 @@ public class createSurvival : MonoBehaviour
         if ((surNum < 4) && Random.Range(1, 10) > 5)
         {
             Vector3 createPoint = new Vector3(transform.position.x, 2, transform.position.z + 6);
-            GameObject survivalOBJ = Instantiate(survival, createPoint, Quaternion.identity);
+            Instantiate(survival, createPoint, Quaternion.identity);
         }
     }
 }

@@ -10,7 +10,7 @@ public class endPoint : MonoBehaviour {
     // Use this for initialization
 
 	void Start () {
-        GameObject endPointDestroy1 = Instantiate(endPointDestroy, transform.position, Quaternion.identity);
+        Instantiate(endPointDestroy, transform.position, Quaternion.identity);
     }
 	
 	// Update is called once per frame

@@ -33,7 +33,7 @@ public class golds : MonoBehaviour {
         //延时生命周期
         yield return new WaitForSeconds(num);
         
-        GameObject gold_Clone = Instantiate(gold, this.transform.position, Quaternion.identity) as GameObject;
+        GameObject gold_Clone = Instantiate(gold, this.transform.position, Quaternion.identity);
 
         // The gold prefab must carry a gold component, or the next call throws.
         gold goldAI = gold_Clone.GetComponent<gold>();
@@ -46,7 +46,7 @@ public class golds : MonoBehaviour {
         //延时生命周期
         yield return new WaitForSeconds(num);
 
-        GameObject gold_Clone = Instantiate(gold, this.transform.position, Quaternion.identity) as GameObject;
+        GameObject gold_Clone = Instantiate(gold, this.transform.position, Quaternion.identity);
 
         gold goldAI = gold_Clone.GetComponent<gold>();
 
@@ -58,7 +58,7 @@ public class golds : MonoBehaviour {
         //延时生命周期
         yield return new WaitForSeconds(num);
 
-        GameObject gold_Clone = Instantiate(gold, this.transform.position, Quaternion.identity) as GameObject;
+        GameObject gold_Clone = Instantiate(gold, this.transform.position, Quaternion.identity);
 
         gold goldAI = gold_Clone.GetComponent<gold>();
 
@@ -70,7 +70,7 @@ public class golds : MonoBehaviour {
         //延时生命周期
         yield return new WaitForSeconds(num);
 
-        GameObject gold_Clone = Instantiate(gold, this.transform.position, Quaternion.identity) as GameObject;
+        GameObject gold_Clone = Instantiate(gold, this.transform.position, Quaternion.identity);
 
         gold goldAI = gold_Clone.GetComponent<gold>();
 

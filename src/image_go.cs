@@ -29,7 +29,7 @@ public class image_go : MonoBehaviour {
 
         transform.localPosition = new Vector2(0, 24);
 
-        GameObject Audio = Instantiate(audio_newRecord, transform.position, Quaternion.identity);
+        Instantiate(audio_newRecord, transform.position, Quaternion.identity);
     }
 
     void Start () {

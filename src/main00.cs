@@ -182,7 +182,7 @@ public class main00 : MonoBehaviour {
 
     public void play()
     {
-        GameObject Audio = Instantiate(audio_button, transform.position, Quaternion.identity);
+        Instantiate(audio_button, transform.position, Quaternion.identity);
 
         SceneManager.LoadScene("scene01");
     }
@@ -190,7 +190,7 @@ public class main00 : MonoBehaviour {
     //计算金币升级
     public void upgrade()
     {
-        GameObject Audio = Instantiate(audio_button, transform.position, Quaternion.identity);
+        Instantiate(audio_button, transform.position, Quaternion.identity);
 
         int goldX = PlayerPrefs.GetInt("gold");
 
@@ -278,7 +278,7 @@ public class main00 : MonoBehaviour {
     //关闭计划面板, 刷新属性条
     public void ok()
     {
-        GameObject Audio = Instantiate(audio_button, transform.position, Quaternion.identity);
+        Instantiate(audio_button, transform.position, Quaternion.identity);
 
         plan_show.SetActive(false);
 

@@ -27,7 +27,7 @@ public class newRecordAI : MonoBehaviour {
 
         scaleDO = true;
 
-        GameObject Audio = Instantiate(audio_newRecord, transform.position, Quaternion.identity);
+        Instantiate(audio_newRecord, transform.position, Quaternion.identity);
     }
 
     void Start()

@@ -224,7 +224,7 @@ public class overUI : MonoBehaviour {
 
     public void retry()
     {
-        GameObject Audio = Instantiate(audio_button, transform.position, Quaternion.identity);
+        Instantiate(audio_button, transform.position, Quaternion.identity);
 
         SceneManager.LoadScene("scene01");
     }
@@ -233,7 +233,7 @@ public class overUI : MonoBehaviour {
         // Undoes a pause, which sets timeScale to 0, before returning to the menu.
         Time.timeScale = 1;
 
-        GameObject Audio = Instantiate(audio_button, transform.position, Quaternion.identity);
+        Instantiate(audio_button, transform.position, Quaternion.identity);
 
         SceneManager.LoadScene("scene00");
     }

@@ -85,7 +85,7 @@ public class petAI : MonoBehaviour {
 
 
 
-            GameObject Audio = Instantiate(audio_pet_begin, transform.position, Quaternion.identity);
+            Instantiate(audio_pet_begin, transform.position, Quaternion.identity);
         }
     }
 

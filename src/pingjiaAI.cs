@@ -51,19 +51,19 @@ public class pingjiaAI : MonoBehaviour
             // with 1 and 2, a 1.5 s crossing falls to the good branch.
             if (Time.time - timeTemp < timeveryGood)
             {
-                GameObject temp = Object.Instantiate(veryGood, other.GetComponent<Collider>().transform.position, Quaternion.identity);
+                Object.Instantiate(veryGood, other.GetComponent<Collider>().transform.position, Quaternion.identity);
                 other.GetComponent<Collider>().SendMessage("pjVeryGood",gameObject,SendMessageOptions.DontRequireReceiver);
 
             }
             else if (Time.time - timeTemp < timegood)
             {
-                GameObject temp = Object.Instantiate(good, other.GetComponent<Collider>().transform.position, Quaternion.identity);
+                Object.Instantiate(good, other.GetComponent<Collider>().transform.position, Quaternion.identity);
                 other.GetComponent<Collider>().SendMessage("pjGood", gameObject, SendMessageOptions.DontRequireReceiver);
             }
             else
             {
                 // Any slower crossing gets the OK effect and sends no message.
-                GameObject temp = Object.Instantiate(OK, other.GetComponent<Collider>().transform.position, Quaternion.identity);
+                Object.Instantiate(OK, other.GetComponent<Collider>().transform.position, Quaternion.identity);
             }
 
             if(showTime)

@@ -119,7 +119,7 @@ public class survival : MonoBehaviour
         {
             // The death path disables this collider, so later triggers stop arriving.
             die();
-            GameObject temp = Object.Instantiate(hitFX, transform.position, Quaternion.identity);
+            Object.Instantiate(hitFX, transform.position, Quaternion.identity);
         }
         else if (other.GetComponent<Collider>().tag == "destroyBox")
         {
@@ -160,7 +160,7 @@ public class survival : MonoBehaviour
             return;
         }
 
-        GameObject audioTemp = Object.Instantiate(audio_die, transform.position, Quaternion.identity);
+        Object.Instantiate(audio_die, transform.position, Quaternion.identity);
 
         dieDO = true;
         animator.SetBool("die", true);

@@ -56,7 +56,7 @@ public class survival_fear : MonoBehaviour
         if (other.GetComponent<Collider>().tag == "enemy" || other.GetComponent<Collider>().tag == "boss")
         {
             die();
-            GameObject temp = Object.Instantiate(hitFX, transform.position, Quaternion.identity);
+            Object.Instantiate(hitFX, transform.position, Quaternion.identity);
         }
         else if (other.GetComponent<Collider>().tag == "Player" && !goldGetDO)
         {
@@ -81,7 +81,7 @@ public class survival_fear : MonoBehaviour
             return;
         }
 
-        GameObject audioTemp = Object.Instantiate(audio_die, transform.position, Quaternion.identity);
+        Object.Instantiate(audio_die, transform.position, Quaternion.identity);
 
         dieDO = true;
         animator.SetBool("die", true);

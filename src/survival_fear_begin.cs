@@ -48,7 +48,7 @@ public class survival_fear_begin : MonoBehaviour
         if (other.GetComponent<Collider>().tag == "enemy" || other.GetComponent<Collider>().tag == "boss")
         {
             die();
-            GameObject temp = Object.Instantiate(hitFX, transform.position, Quaternion.identity);
+            Object.Instantiate(hitFX, transform.position, Quaternion.identity);
         }
     }
 
@@ -56,7 +56,7 @@ public class survival_fear_begin : MonoBehaviour
     {
         if (dieDO)
             return;
-        GameObject audioTemp = Object.Instantiate(audio_die, transform.position, Quaternion.identity);
+        Object.Instantiate(audio_die, transform.position, Quaternion.identity);
         dieDO = true;
         animator.SetBool("die", true);
         Collider temp = gameObject.GetComponent<Collider>();
