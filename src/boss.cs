@@ -162,7 +162,7 @@ public class boss : MonoBehaviour
     {
         // The caught player is put at x 0, y 0 and parented, so it travels with the creature from
         // then on.
-        if (other.GetComponent<Collider>().tag == "Player")//抓到
+        if (other.tag == "Player")//抓到
         {
             animator.SetBool("atk", true);
             speedTemp = 0;
@@ -171,7 +171,7 @@ public class boss : MonoBehaviour
             StartCoroutine("waitOver");
             Instantiate(audio_attack, transform.position, Quaternion.identity);
         }
-        else if (other.GetComponent<Collider>().tag == "survival" || other.GetComponent<Collider>().tag == "survival_fear")
+        else if (other.tag == "survival" || other.tag == "survival_fear")
         {
             animator.SetBool("atk_survival", true);
             StartCoroutine("waitAni");

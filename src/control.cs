@@ -567,11 +567,11 @@ public class control : MonoBehaviour
     {
         // "enemy" tags kill the player, and the retry button appears at once. "boss" means
         // capture, where the body is frozen and the camera switches to its over state.
-        if(other.GetComponent<Collider>().tag=="enemy")
+        if(other.tag=="enemy")
         {
             die();
         }
-        else if(other.GetComponent<Collider>().tag == "boss")
+        else if(other.tag == "boss")
         {
             over();
             Collider myCollider = gameObject.GetComponent<Collider>();
@@ -582,7 +582,7 @@ public class control : MonoBehaviour
             smoothFollow mainCameraAI = mainCamera.GetComponent<smoothFollow>();
             mainCameraAI.over();
         }
-        else if (other.GetComponent<Collider>().tag == "pet")
+        else if (other.tag == "pet")
         {
             // The pet is parented under the player at a fixed offset. The collider and gravity are
             // turned off so nothing triggers and the player does not fall during the ride.

@@ -167,10 +167,10 @@ public class control2 : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.GetComponent<Collider>().tag == "enemy")
+        if (other.tag == "enemy")
         {
             // The effect is placed at the enemy's position and rotation, not the player's.
-            Instantiate(hitFX, other.GetComponent<Collider>().transform.position, other.GetComponent<Collider>().transform.rotation);
+            Instantiate(hitFX, other.transform.position, other.transform.rotation);
             other.SendMessage("hit_HP", gameObject, SendMessageOptions.DontRequireReceiver);
         }
     }

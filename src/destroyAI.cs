@@ -17,7 +17,7 @@ public class destroyAI : MonoBehaviour {
 	}
 
     void OnTriggerEnter(Collider other) {
-        if (other.GetComponent<Collider>().tag == "destroyBox")
+        if (other.tag == "destroyBox")
         {
             Destroy(gameObject);
         }
@@ -28,7 +28,7 @@ public class destroyAI : MonoBehaviour {
     /// </summary>
     void OnTriggerStay(Collider other)
     {
-        if (other.GetComponent<Collider>().tag == "destroyBox")
+        if (other.tag == "destroyBox")
         {
             Destroy(gameObject);
         }

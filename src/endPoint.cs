@@ -20,7 +20,7 @@ public class endPoint : MonoBehaviour {
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.GetComponent<Collider>().tag == "Player") { 
+        if (other.tag == "Player") { 
             Destroy(gameObject);
         }
     }

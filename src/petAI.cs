@@ -70,7 +70,7 @@ public class petAI : MonoBehaviour {
     }
 
     void OnTriggerEnter(Collider other) {
-        if (other.GetComponent<Collider>().tag == "Player")
+        if (other.tag == "Player")
         {
             animator.SetBool("fly", true);
 

@@ -35,7 +35,7 @@ public class pingjiaAI : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.GetComponent<Collider>().tag == "Player")
+        if (other.tag == "Player")
         {
             timeTemp = Time.time;
             slider.begin();
@@ -44,26 +44,26 @@ public class pingjiaAI : MonoBehaviour
 
     void OnTriggerExit(Collider other)
     {
-        if (other.GetComponent<Collider>().tag == "Player")
+        if (other.tag == "Player")
         {
             slider.stop();
             // The thresholds are tested in order, so timeveryGood should be below timegood; e.g.
             // with 1 and 2, a 1.5 s crossing falls to the good branch.
             if (Time.time - timeTemp < timeveryGood)
             {
-                Object.Instantiate(veryGood, other.GetComponent<Collider>().transform.position, Quaternion.identity);
-                other.GetComponent<Collider>().SendMessage("pjVeryGood",gameObject,SendMessageOptions.DontRequireReceiver);
+                Object.Instantiate(veryGood, other.transform.position, Quaternion.identity);
+                other.SendMessage("pjVeryGood",gameObject,SendMessageOptions.DontRequireReceiver);
 
             }
             else if (Time.time - timeTemp < timegood)
             {
-                Object.Instantiate(good, other.GetComponent<Collider>().transform.position, Quaternion.identity);
-                other.GetComponent<Collider>().SendMessage("pjGood", gameObject, SendMessageOptions.DontRequireReceiver);
+                Object.Instantiate(good, other.transform.position, Quaternion.identity);
+                other.SendMessage("pjGood", gameObject, SendMessageOptions.DontRequireReceiver);
             }
             else
             {
                 // Any slower crossing gets the OK effect and sends no message.
-                Object.Instantiate(OK, other.GetComponent<Collider>().transform.position, Quaternion.identity);
+                Object.Instantiate(OK, other.transform.position, Quaternion.identity);
             }
 
             if(showTime)

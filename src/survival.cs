@@ -115,13 +115,13 @@ public class survival : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.GetComponent<Collider>().tag == "enemy" || other.GetComponent<Collider>().tag == "boss")
+        if (other.tag == "enemy" || other.tag == "boss")
         {
             // The death path disables this collider, so later triggers stop arriving.
             die();
             Object.Instantiate(hitFX, transform.position, Quaternion.identity);
         }
-        else if (other.GetComponent<Collider>().tag == "destroyBox")
+        else if (other.tag == "destroyBox")
         {
             // Removes the survivor at once, skipping the death sound, animation and three-second
             // delay.
@@ -132,7 +132,7 @@ public class survival : MonoBehaviour
     void OnTriggerExit(Collider other)
     {
         // Following begins when the player's trigger leaves this one, not when it enters.
-        if (other.GetComponent<Collider>().tag == "Player")
+        if (other.tag == "Player")
         {
             animator.SetBool("run", true);
             followDO = true;

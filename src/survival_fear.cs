@@ -53,12 +53,12 @@ public class survival_fear : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.GetComponent<Collider>().tag == "enemy" || other.GetComponent<Collider>().tag == "boss")
+        if (other.tag == "enemy" || other.tag == "boss")
         {
             die();
             Object.Instantiate(hitFX, transform.position, Quaternion.identity);
         }
-        else if (other.GetComponent<Collider>().tag == "Player" && !goldGetDO)
+        else if (other.tag == "Player" && !goldGetDO)
         {
             // goldGetDO makes this reward a one-time event; die sets it too, so a dead survivor
             // pays nothing.

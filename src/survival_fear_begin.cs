@@ -45,7 +45,7 @@ public class survival_fear_begin : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.GetComponent<Collider>().tag == "enemy" || other.GetComponent<Collider>().tag == "boss")
+        if (other.tag == "enemy" || other.tag == "boss")
         {
             die();
             Object.Instantiate(hitFX, transform.position, Quaternion.identity);

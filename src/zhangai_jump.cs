@@ -22,9 +22,9 @@ public class zhangai_jump : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.GetComponent<Collider>().tag == "Player"
-            || other.GetComponent<Collider>().tag == "survival"
-            || other.GetComponent<Collider>().tag == "survival_fear")
+        if (other.tag == "Player"
+            || other.tag == "survival"
+            || other.tag == "survival_fear")
         {
             // Those objects need a Rigidbody; AddForce uses the default Force mode, so the lift
             // depends on the body's mass.
