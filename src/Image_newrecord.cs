@@ -28,9 +28,9 @@ public class Image_newrecord : MonoBehaviour {
 
         target = -237;
 
-        AudioSource audioX = gameObject.GetComponent<AudioSource>();
+        AudioSource myAudioSource = gameObject.GetComponent<AudioSource>();
 
-        audioX.Play();
+        myAudioSource.Play();
     }
 
     // Use this for initialization

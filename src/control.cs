@@ -193,8 +193,8 @@ public class control : MonoBehaviour
         smoothFollow mainCameraAI = mainCamera.GetComponent<smoothFollow>();
         mainCameraAI.begin();
         // createAI on this same object is told to start as well.
-        createAI playerAI = GetComponent<createAI>();
-        playerAI.begin();
+        createAI createAIai = GetComponent<createAI>();
+        createAIai.begin();
         backgroud backgroudAI = backgroudObj.GetComponent<backgroud>();
         backgroudAI.begin();
         image_go image_goAI = imagegoObj.GetComponent<image_go>();
@@ -268,8 +268,8 @@ public class control : MonoBehaviour
                 animator.SetBool("pet", false);
                 petDO = false;
                 pet.transform.parent = null;
-                createAI creatAI = GetComponent<createAI>();
-                creatAI.enabled = true;
+                createAI createAIai = GetComponent<createAI>();
+                createAIai.enabled = true;
                 myCollider.enabled = false;
                 myRigidbody.useGravity = false;
                 transform.position = new Vector3(0, transform.position.y, transform.position.z);
@@ -413,10 +413,10 @@ public class control : MonoBehaviour
         createHuaAI.huaNum = 0;
         
         Renderer trailRenderer = trail.GetComponent<Renderer>();
-        Color a = new Color(1, 1, 0, 0.5f);
+        Color trailColor = new Color(1, 1, 0, 0.5f);
         // Sets a half-transparent yellow tint on the trail through the "_TintColor" shader
         // property.
-        trailRenderer.material.SetColor("_TintColor",a);
+        trailRenderer.material.SetColor("_TintColor", trailColor);
 
         penshe[0].SetActive(true);
         penshe[1].SetActive(true);
@@ -463,8 +463,8 @@ public class control : MonoBehaviour
         createHuaAI.huaNum = 2;
 
         Renderer trailRenderer = trail.GetComponent<Renderer>();
-        Color a = new Color(0, 0.5f, 1, 0.5f);
-        trailRenderer.material.SetColor("_TintColor", a);
+        Color trailColor = new Color(0, 0.5f, 1, 0.5f);
+        trailRenderer.material.SetColor("_TintColor", trailColor);
 
         penshe[0].SetActive(false);
         penshe[1].SetActive(false);
@@ -495,8 +495,8 @@ public class control : MonoBehaviour
         createHuaAI.huaNum = 1;
 
         Renderer trailRenderer = trail.GetComponent<Renderer>();
-        Color a = new Color(1, 0, 1, 0.5f);
-        trailRenderer.material.SetColor("_TintColor", a);
+        Color trailColor = new Color(1, 0, 1, 0.5f);
+        trailRenderer.material.SetColor("_TintColor", trailColor);
 
         GameObject[] survivals = GameObject.FindGameObjectsWithTag("survival");
         foreach (GameObject survival in survivals)
@@ -533,8 +533,8 @@ public class control : MonoBehaviour
         createHuaAI.huaNum = 2;
 
         Renderer trailRenderer = trail.GetComponent<Renderer>();
-        Color a = new Color(0, 0.5f, 1, 0.5f);
-        trailRenderer.material.SetColor("_TintColor", a);
+        Color trailColor = new Color(0, 0.5f, 1, 0.5f);
+        trailRenderer.material.SetColor("_TintColor", trailColor);
 
         GameObject[] survivals = GameObject.FindGameObjectsWithTag("survival");
         foreach (GameObject survival in survivals)
@@ -625,8 +625,8 @@ public class control : MonoBehaviour
                 Destroy(zhangai.gameObject);
             }
         }
-        createAI create=GetComponent<createAI>();
-        create.enabled = false;
+        createAI createAIai = GetComponent<createAI>();
+        createAIai.enabled = false;
     }
     IEnumerator waitPetOut()
     {
@@ -637,8 +637,8 @@ public class control : MonoBehaviour
             animator.SetBool("pet", false);
             petDO = false;
             pet.transform.parent = null;
-            createAI creatAI = GetComponent<createAI>();
-            creatAI.enabled = true;
+            createAI createAIai = GetComponent<createAI>();
+            createAIai.enabled = true;
             Collider myCollider = gameObject.GetComponent<Collider>();
             myCollider.enabled = true;
             Rigidbody myRigidbody = gameObject.GetComponent<Rigidbody>();

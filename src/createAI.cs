@@ -69,9 +69,9 @@ public class createAI : MonoBehaviour
     }
     public void begin()
     {
-        int x = PlayerPrefs.GetInt("gold");
+        int goldX = PlayerPrefs.GetInt("gold");
         // The pet button appears only with 100 or more stored gold.
-        if ( x > 100||x==100)
+        if ( goldX > 100||goldX==100)
         { buttonPet.SetActive(true); }
     }
     void creat()
@@ -113,7 +113,7 @@ public class createAI : MonoBehaviour
         Vector3 createPoint = new Vector3(transform.position.x, 0, transform.position.z + 1);
         Instantiate(pet_button, createPoint, Quaternion.identity);
         buttonPet.SetActive(false);
-        int x= PlayerPrefs.GetInt("gold");
-        PlayerPrefs.SetInt("gold", x - 100);
+        int goldX= PlayerPrefs.GetInt("gold");
+        PlayerPrefs.SetInt("gold", goldX - 100);
     }
 }

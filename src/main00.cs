@@ -42,7 +42,7 @@ public class main00 : MonoBehaviour {
     public Texture[] groudTex;
     
     //背景更换用
-    private int plantNum2;
+    private int groudTexNum;
 
     //种子背景标号
     private int plantNum;
@@ -78,16 +78,16 @@ public class main00 : MonoBehaviour {
     public Text zhuangbeiMiaoshuText2;
     // Use this for initialization
     void Start () {
-        plantNum2 = PlayerPrefs.GetInt("plantNum");
+        groudTexNum = PlayerPrefs.GetInt("plantNum");
 
-        if (plantNum2 > groudTex.Length - 1)
+        if (groudTexNum > groudTex.Length - 1)
         {
             // Wraps the stage for the textures only: with 3 textures, stage 7 becomes 7 - 2*3 = 1.
-            plantNum2 = plantNum2 - (Mathf.FloorToInt(plantNum2 / groudTex.Length) * groudTex.Length);
+            groudTexNum = groudTexNum - (Mathf.FloorToInt(groudTexNum / groudTex.Length) * groudTex.Length);
 
             
         }
-        backGroudUI.material.mainTexture = groudTex[plantNum2];
+        backGroudUI.material.mainTexture = groudTex[groudTexNum];
 
 
 
@@ -146,15 +146,15 @@ public class main00 : MonoBehaviour {
         }
 
         //音乐播放控制
-        AudioSource mainCamera1 = mainCamera.GetComponent<AudioSource>();
+        AudioSource music = mainCamera.GetComponent<AudioSource>();
         // Flag 1 means muted; 0 or unset plays the music.
         if (PlayerPrefs.GetInt("sound") == 1)
         {
-            mainCamera1.Stop();
+            music.Stop();
         }
         else
         {
-            mainCamera1.Play();
+            music.Play();
         }
 
         // Unlike the texture index this one is not wrapped, so plantName and plantDist need an

@@ -57,7 +57,7 @@ public class overUI : MonoBehaviour {
     //底面地面背景纹理
     public Image backGroudUI;
     public Texture[] groudTex;
-    private int plantNum2;
+    private int groudTexNum;
 
 
     //！！！DELET!!!
@@ -106,8 +106,8 @@ public class overUI : MonoBehaviour {
     {
         yield return new WaitForSeconds(0.5f);
 
-        AudioSource snd = gameObject.GetComponent<AudioSource>();
-        snd.Play(); 
+        AudioSource myAudioSource = gameObject.GetComponent<AudioSource>();
+        myAudioSource.Play(); 
     }
 
     IEnumerator waitNewRecord()
@@ -122,7 +122,7 @@ public class overUI : MonoBehaviour {
     public GameObject mainCamera;
     void Start () {
         
-        AudioSource snd = mainCamera.GetComponent<AudioSource>();
+        AudioSource music = mainCamera.GetComponent<AudioSource>();
 
         // Flag 1 means off: the label reads sound off and the music stops; otherwise it reads
         // sound on and the music plays.
@@ -130,26 +130,26 @@ public class overUI : MonoBehaviour {
         {
             soundText.text = "声音 关";
 
-            snd.Stop();
+            music.Stop();
         }
         else
         {
             soundText.text = "声音 开";
 
-            snd.Play();
+            music.Play();
         }
 
         plantNum = PlayerPrefs.GetInt("plantNum");
         plantNameText.text = "" + plantName[plantNum];
 
         //土壤贴图更换
-        plantNum2 = PlayerPrefs.GetInt("plantNum");
+        groudTexNum = PlayerPrefs.GetInt("plantNum");
 
-        if (plantNum2 > groudTex.Length - 1)
+        if (groudTexNum > groudTex.Length - 1)
         {
-            plantNum2 =plantNum2 - (Mathf.FloorToInt(plantNum2 / groudTex.Length) * groudTex.Length);
+            groudTexNum =groudTexNum - (Mathf.FloorToInt(groudTexNum / groudTex.Length) * groudTex.Length);
         }
-        backGroudUI.material.mainTexture = groudTex[plantNum2];
+        backGroudUI.material.mainTexture = groudTex[groudTexNum];
     }
     
     // Update is called once per frame
@@ -202,9 +202,9 @@ public class overUI : MonoBehaviour {
                     goldMoveDO = true;
                     timeTemp = Time.time;
 
-                    AudioSource audioTemp = gameObject.GetComponent<AudioSource>();
+                    AudioSource myAudioSource = gameObject.GetComponent<AudioSource>();
 
-                    audioTemp.Stop();
+                    myAudioSource.Stop();
                 }
 
                 
@@ -287,9 +287,9 @@ public class overUI : MonoBehaviour {
         stopUI.SetActive(true);
         canvas_play.SetActive(false); //在编辑器中暂停，结束Canvas取消
 
-        AudioSource mainCamera1 = mainCamera.GetComponent<AudioSource>();
+        AudioSource music = mainCamera.GetComponent<AudioSource>();
 
-        mainCamera1.Stop();
+        music.Stop();
     }
 
     //继续游戏
@@ -300,12 +300,12 @@ public class overUI : MonoBehaviour {
         stopUI.SetActive(false);
         canvas_play.SetActive(true);
 
-        AudioSource mainCamera1 = mainCamera.GetComponent<AudioSource>();
+        AudioSource music = mainCamera.GetComponent<AudioSource>();
 
         // Music resumes only when the saved flag is 0, meaning sound is on.
         if (PlayerPrefs.GetInt("sound") == 0)
         {
-            mainCamera1.Play();
+            music.Play();
         }
     }
 
@@ -313,7 +313,7 @@ public class overUI : MonoBehaviour {
     //声音播放-------------
     public void sound()
     {
-        AudioSource mainCamera1 = mainCamera.GetComponent<AudioSource>();
+        AudioSource music = mainCamera.GetComponent<AudioSource>();
 
         // Toggles the saved flag: 1 (off) becomes 0 and plays the music; anything else becomes 1
         // and stops it.
@@ -321,14 +321,14 @@ public class overUI : MonoBehaviour {
         {
             soundText.text = "声音 开";
 
-            mainCamera1.Play();
+            music.Play();
             PlayerPrefs.SetInt("sound", 0);
         }
         else
         {
             soundText.text = "声音 关";
 
-            mainCamera1.Stop();
+            music.Stop();
             PlayerPrefs.SetInt("sound", 1);
         }
     }

@@ -65,8 +65,8 @@ public class petAI : MonoBehaviour {
 
         animator.SetBool("fly", false);
 
-        AudioSource audioX = gameObject.GetComponent<AudioSource>();
-        audioX.Stop();
+        AudioSource myAudioSource = gameObject.GetComponent<AudioSource>();
+        myAudioSource.Stop();
     }
 
     void OnTriggerEnter(Collider other) {
@@ -76,12 +76,12 @@ public class petAI : MonoBehaviour {
 
             speedTemp = 0;
 
-            Collider Col = gameObject.GetComponent<Collider>();
+            Collider myCollider = gameObject.GetComponent<Collider>();
             // Disabling the collider stops the trigger from firing again.
-            Col.enabled = false;
+            myCollider.enabled = false;
 
-            AudioSource snd = gameObject.GetComponent<AudioSource>();
-            snd.Play();
+            AudioSource myAudioSource = gameObject.GetComponent<AudioSource>();
+            myAudioSource.Play();
 
 
 

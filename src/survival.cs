@@ -80,8 +80,8 @@ public class survival : MonoBehaviour
             goldTemp.transform.position += new Vector3(0, 0.5f, 0);
             goldTemp.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
             //player吃了金币啦啦啦啦啦啦
-            control temp = player.GetComponent<control>();
-            temp.survivalGoldAdd();
+            control controlAI = player.GetComponent<control>();
+            controlAI.survivalGoldAdd();
 
             //随机说话
             if (Random.Range(0, 100) > 90)
@@ -136,12 +136,12 @@ public class survival : MonoBehaviour
         {
             animator.SetBool("run", true);
             followDO = true;
-            Collider temp = gameObject.GetComponent<Collider>();
+            Collider myCollider = gameObject.GetComponent<Collider>();
             // With the trigger off and gravity on, the survivor becomes a solid physics body from
             // here on.
-            temp.isTrigger = false;
-            Rigidbody rigidT = gameObject.GetComponent<Rigidbody>();
-            rigidT.useGravity = true;
+            myCollider.isTrigger = false;
+            Rigidbody myRigidbody = gameObject.GetComponent<Rigidbody>();
+            myRigidbody.useGravity = true;
             GameObject talkTemp = Object.Instantiate(talk_follow, transform.position, Quaternion.identity);
             // Unlike the proximity bubble, this one sits at a fixed world height of 0.6, not
             // relative to the survivor.
@@ -164,12 +164,12 @@ public class survival : MonoBehaviour
 
         dieDO = true;
         animator.SetBool("die", true);
-        Collider temp = gameObject.GetComponent<Collider>();
-        temp.enabled = false;
-        Rigidbody rigidT = gameObject.GetComponent<Rigidbody>();
+        Collider myCollider = gameObject.GetComponent<Collider>();
+        myCollider.enabled = false;
+        Rigidbody myRigidbody = gameObject.GetComponent<Rigidbody>();
         // With the collider disabled, turning gravity off keeps the body from dropping through the
         // ground during the death animation.
-        rigidT.useGravity = false;
+        myRigidbody.useGravity = false;
         StartCoroutine("waitDestroy");
     }
 

@@ -66,9 +66,9 @@ public class survival_fear : MonoBehaviour
             //吃金币
             GameObject.Instantiate(gold, transform.position, Quaternion.identity).transform.position += new Vector3(0, 0.5f, 0);
             //player吃了金币啦啦啦啦啦啦
-            control temp = player.GetComponent<control>();
+            control controlAI = player.GetComponent<control>();
             // Requires a control component on the player.
-            temp.survival_fearGoldAdd();
+            controlAI.survival_fearGoldAdd();
             goldGetDO = true;
             speedTemp = 2.5f;
         }
@@ -85,10 +85,10 @@ public class survival_fear : MonoBehaviour
 
         dieDO = true;
         animator.SetBool("die", true);
-        Collider temp = gameObject.GetComponent<Collider>();
-        temp.enabled = false;
-        Rigidbody rigidT = gameObject.GetComponent<Rigidbody>();
-        rigidT.useGravity = false;
+        Collider myCollider = gameObject.GetComponent<Collider>();
+        myCollider.enabled = false;
+        Rigidbody myRigidbody = gameObject.GetComponent<Rigidbody>();
+        myRigidbody.useGravity = false;
         // Zero speed stops the per-frame Translate, though Update already returns once dieDO is
         // set.
         speedTemp = 0;

@@ -59,10 +59,10 @@ public class survival_fear_begin : MonoBehaviour
         Object.Instantiate(audio_die, transform.position, Quaternion.identity);
         dieDO = true;
         animator.SetBool("die", true);
-        Collider temp = gameObject.GetComponent<Collider>();
-        temp.enabled = false;
-        Rigidbody rigidT = gameObject.GetComponent<Rigidbody>();
-        rigidT.useGravity = false;
+        Collider myCollider = gameObject.GetComponent<Collider>();
+        myCollider.enabled = false;
+        Rigidbody myRigidbody = gameObject.GetComponent<Rigidbody>();
+        myRigidbody.useGravity = false;
         // Zero speed is what halts movement, because Update checks beginDO, not dieDO.
         speedTemp = 0;
         StartCoroutine("waitDestroy");

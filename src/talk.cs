@@ -24,10 +24,10 @@ public class talk : MonoBehaviour
     void Start()
     {
         talkObj = GameObject.FindGameObjectWithTag("talk_text");
-        Text temp = talkObj.GetComponent<Text>();
+        Text talkText = talkObj.GetComponent<Text>();
         // talks must be non-empty; the integer Range excludes its upper bound, so every index is
         // valid.
-        temp.text = talks[Random.Range(0, talks.Length)];
+        talkText.text = talks[Random.Range(0, talks.Length)];
         StartCoroutine("waitTalk");
     }
 
