@@ -130,9 +130,7 @@ public class control2 : MonoBehaviour
     IEnumerator waitCreate()
     {
         yield return new WaitForSeconds(0.1f);
-        // FindClosestzombie is called twice; only the second result is kept in obj.
-        FindClosestzombie();
-        obj = FindClosestzombie();
+        obj = FindClosestObj();
         if (obj)
         {
             if(Vector3.Distance(this.transform.position, obj.transform.position) < distObj)
@@ -156,8 +154,8 @@ public class control2 : MonoBehaviour
     {
         // Requires an object tagged MainCamera; the message is ignored if it has no camera_jump
         // method.
-        GameObject gg = GameObject.FindGameObjectWithTag("MainCamera");
-        gg.SendMessage("camera_jump", gameObject, SendMessageOptions.DontRequireReceiver);
+        GameObject cameraOBJ = GameObject.FindGameObjectWithTag("MainCamera");
+        cameraOBJ.SendMessage("camera_jump", gameObject, SendMessageOptions.DontRequireReceiver);
     }
 
     public void die()
@@ -178,11 +176,11 @@ public class control2 : MonoBehaviour
     /// <summary>
     /// Returns the nearest "obj"-tagged object, or null if there are none.
     /// </summary>
-    GameObject FindClosestzombie()
+    GameObject FindClosestObj()
 
     {
 
-        //find all zombies in the scene
+        //find all "obj"-tagged objects in the scene
 
         GameObject[] gos = GameObject.FindGameObjectsWithTag("obj");
 
@@ -193,7 +191,7 @@ public class control2 : MonoBehaviour
 
         float distance = Mathf.Infinity;
         Vector3 position = transform.position;
-        //evaluate each zombie distance
+        //evaluate each object distance
 
 
         foreach (GameObject go in gos)
@@ -208,7 +206,7 @@ public class control2 : MonoBehaviour
             if (curDistance < distance)
             {
 
-                //assigns the closest zombie's distance to the distance value
+                //assigns the closest object's distance to the distance value
 
                 closest = go;
 
@@ -218,7 +216,7 @@ public class control2 : MonoBehaviour
 
         }
 
-        //returns the closest zombie's data
+        //returns the closest object
         return closest;
 
     }

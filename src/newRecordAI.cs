@@ -76,6 +76,6 @@ public class newRecordAI : MonoBehaviour {
         yield return new WaitForSeconds(0.5f);
 
         // Half a second after the slide ends, lowers the scale by one on each axis.
-        transform.localScale -= new Vector3(1, 1, 1);
+        transform.localScale -= Vector3.one;
     }
 }
