@@ -33,7 +33,7 @@ public class boss : MonoBehaviour
     public GameObject audio_boss_happy;
     float timeTemp;
     public GameObject audio_boss_come;
-    private bool beginDO2;
+    private bool chaseDO;
     public float waitGetSurvival = 1;
     private bool getSurvivalDO;
     private bool pingjiaDO;
@@ -116,7 +116,7 @@ public class boss : MonoBehaviour
 
             // Runs only after the intro and outside a survival or rating pause, so it cannot
             // override the 0 speed those phases set. Within 2 units it switches to speedNear.
-            if (beginDO2 && !getSurvivalDO && !pingjiaDO)
+            if (chaseDO && !getSurvivalDO && !pingjiaDO)
             {
                 if (player.transform.position.z - transform.position.z < 2)
                 {
@@ -145,7 +145,7 @@ public class boss : MonoBehaviour
     }
 
     /// <summary>
-    /// Ends the intro after one second and releases the player to run. beginDO2 enables the
+    /// Ends the intro after one second and releases the player to run. chaseDO enables the
     /// near/far speed choice in Update.
     /// </summary>
     IEnumerator waitBegin()
@@ -155,7 +155,7 @@ public class boss : MonoBehaviour
         control controlAI = player.GetComponent<control>();//打怪动画完
         controlAI.begin();//逃跑
         speedTemp = speed;
-        beginDO2 = true;
+        chaseDO = true;
     }
 
     void OnTriggerEnter(Collider other)

@@ -126,7 +126,8 @@ public class control : MonoBehaviour
     bool petDO;
     public GameObject hitFX;
     /// <summary>
-    /// Set once in over2; it blocks a second ending and stops Update right after the camera easing.
+    /// Set once in endRun; it blocks a second ending and stops Update right after the camera
+    /// easing.
     /// </summary>
     bool dieDO;
     GameObject pet;
@@ -653,12 +654,12 @@ public class control : MonoBehaviour
     {
         // A death shows retry at once, while capture shows it 1.3 s later through waitOver.
         buttonRetry.SetActive(true);
-        over2();
+        endRun();
     }
     private void over()
     {
         StartCoroutine("waitOver");
-        over2();
+        endRun();
     }
     IEnumerator waitTalk_die()
     {
@@ -667,7 +668,7 @@ public class control : MonoBehaviour
         talkObj.transform.position = new Vector3(0, 0.6f, transform.position.z);
         talkObj.transform.parent = transform;
     }
-    void over2()
+    void endRun()
     {
         // Only the first ending runs; later hits return here.
         if (dieDO)
