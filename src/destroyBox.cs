@@ -13,6 +13,6 @@ public class destroyBox : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        transform.position = player.transform.position;
+        transform.position = player.position;
 	}
 }
