@@ -263,7 +263,7 @@ public class control : MonoBehaviour
             backgroud backgroudAI = backgroudObj.GetComponent<backgroud>();
             backgroudAI.win();
             // A pet ride still active at the win is ended here in the same way as in waitPetOut,
-            // except that the collider and gravity stay off.
+            // except that the collider and gravity stay off as the win set them above.
             if (petDO)
             {
                 animator.SetBool("pet", false);
@@ -271,8 +271,6 @@ public class control : MonoBehaviour
                 pet.transform.parent = null;
                 createAI createAIai = GetComponent<createAI>();
                 createAIai.enabled = true;
-                myCollider.enabled = false;
-                myRigidbody.useGravity = false;
                 transform.position = new Vector3(0, transform.position.y, transform.position.z);
                 petAI petAIai = pet.GetComponent<petAI>();
                 petAIai.petOver();
