@@ -111,18 +111,21 @@ public class control2 : MonoBehaviour
 
         if (moveDO)
         {
-            speedTemp = speed;
+            // A held S goes back to the backward target, a held W to speed.
+            if (Input.GetKey(KeyCode.S))
+            {
+                speedTemp = -speed / 2;
+            }
+            else
+            {
+                speedTemp = speed;
+            }
         }
         else
         {
             speedTemp = 0;
         }
-        // A held S goes back to the backward target. Resetting timeTemp then eases the drop from
-        // the dash over one second.
-        if (moveDO && Input.GetKey(KeyCode.S))
-        {
-            speedTemp = -speed / 2;
-        }
+        // Resetting timeTemp then eases the drop from the dash over one second.
         timeTemp = Time.time;
         rushDO = false;
     }
